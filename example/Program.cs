@@ -124,7 +124,10 @@ while (!Engine.quit && (line = Console.ReadLine()) != null)
     {
         Console.WriteLine("unknown command: " + line);
     }
-    Engine.Frame();
+    // A scene that this frame loaded starts in the next one, before the player can act on it.
+    while (Engine.Frame() && !Engine.quit)
+    {
+    }
 }
 PlayerPrefs.Save();
 

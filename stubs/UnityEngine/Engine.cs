@@ -80,9 +80,9 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame: Start for components not started yet, OnTriggerStay, Update, the invokes that
-        /// are due, then the scene load that was asked for.
+        /// are due, then the scene load that was asked for. True when it loaded a scene.
         /// </summary>
-        public static void Frame()
+        public static bool Frame()
         {
             keys.Clear();
             keys.UnionWith(pressed);
@@ -121,7 +121,9 @@ namespace UnityEngine
                 int index = pendingScene.Value;
                 pendingScene = null;
                 Load(index);
+                return true;
             }
+            return false;
         }
 
         /// <summary>
