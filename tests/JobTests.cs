@@ -6,7 +6,7 @@ using Xunit;
 /// One test a job of the game, each running the example as a player would, in a fresh folder, and
 /// reading what it prints; then the rules and error paths that the jobs rest on.
 /// </summary>
-public class JobTests
+public class JobTests : IDisposable
 {
     const string Activity = @"android com\.game\.common\.UnityMainActivity\.";
     const string ToFlight = "send MainMenu OnPlay\nsend Levels ButtonClick 1";
@@ -39,6 +39,8 @@ public class JobTests
         game.WaitForExit();
         return output;
     }
+
+    public void Dispose() => Directory.Delete(folder, true);
 
     static int Count(string output, string pattern) => Regex.Matches(output, pattern).Count;
 
