@@ -218,6 +218,19 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>
+        /// Prints what a player would notice, the label and the new value, when it differs from the
+        /// old one, and returns the new value.
+        /// </summary>
+        internal static T Changed<T>(T old, T value, string label)
+        {
+            if (!Equals(old, value))
+            {
+                Console.WriteLine(label + value);
+            }
+            return value;
+        }
+
         internal static void Destroy(Object o)
         {
             if (o is GameObject go)

@@ -141,14 +141,7 @@ namespace UnityEngine
         public float intensity
         {
             get { return value; }
-            set
-            {
-                if (this.value != value)
-                {
-                    Console.WriteLine(gameObject.name + " intensity " + value);
-                }
-                this.value = value;
-            }
+            set { this.value = Engine.Changed(this.value, value, gameObject.name + " intensity "); }
         }
     }
 
@@ -173,14 +166,7 @@ namespace UnityEngine
         public Color color
         {
             get { return value; }
-            set
-            {
-                if (!this.value.Equals(value))
-                {
-                    Console.WriteLine(gameObject.name + " color " + value);
-                }
-                this.value = value;
-            }
+            set { this.value = Engine.Changed(this.value, value, gameObject.name + " color "); }
         }
     }
 

@@ -19,14 +19,7 @@ namespace UnityEngine
         public static float timeScale
         {
             get { return scale; }
-            set
-            {
-                if (scale != value)
-                {
-                    Console.WriteLine("time scale " + value);
-                }
-                scale = value;
-            }
+            set { scale = Engine.Changed(scale, value, "time scale "); }
         }
     }
 
@@ -50,14 +43,7 @@ namespace UnityEngine
         public static float volume
         {
             get { return level; }
-            set
-            {
-                if (level != value)
-                {
-                    Console.WriteLine("volume " + value);
-                }
-                level = value;
-            }
+            set { level = Engine.Changed(level, value, "volume "); }
         }
     }
 
