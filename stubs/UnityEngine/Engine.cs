@@ -18,6 +18,7 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
         static readonly List<(GameObject a, GameObject b)> touching = new List<(GameObject, GameObject)>();
         static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         internal static double time;
         internal static int? pendingScene;
         internal static bool building;
@@ -180,8 +181,8 @@ namespace UnityEngine
             bool found = false;
             foreach (Component c in go.components.ToList())
             {
-                MethodInfo m = c.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
-                if (m != null && !c.destroyed)
+                MethodInfo m = Method(c, method, args.Length);
+                if (m != null && m.IsPublic && !c.destroyed)
                 {
                     found = true;
                     Run(() => m.Invoke(c, args.Select((a, i) => Convert.ChangeType(a, m.GetParameters()[i].ParameterType)).ToArray()));
@@ -195,11 +196,26 @@ namespace UnityEngine
         /// </summary>
         static void Message(Component c, string method, params object[] args)
         {
-            MethodInfo m = c.GetType().GetMethods(anyMethod).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
+            MethodInfo m = Method(c, method, args.Length);
             if (m != null && !c.destroyed)
             {
                 Run(() => m.Invoke(c, args));
             }
+        }
+
+        /// <summary>
+        /// The method of the component's class with that name and number of parameters, private or
+        /// public, or null; looked up once for each class, as messages go out every frame.
+        /// </summary>
+        static MethodInfo Method(Component c, string name, int parameters)
+        {
+            (Type, string, int) key = (c.GetType(), name, parameters);
+            if (!methods.TryGetValue(key, out MethodInfo m))
+            {
+                m = key.Item1.GetMethods(anyMethod).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == parameters);
+                methods[key] = m;
+            }
+            return m;
         }
 
         /// <summary>
