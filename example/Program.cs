@@ -98,9 +98,9 @@ while (!Engine.quit && (line = Console.ReadLine()) != null)
     {
         break;
     }
-    else if (command == "send" && words.Length >= 3 && Named(words[1]) is GameObject target)
+    else if (command == "send" && words.Length >= 3)
     {
-        if (!Engine.Send(target, words[2], words.Length > 3 ? words[3] : null))
+        if (Named(words[1]) is GameObject target && !Engine.Send(target, words[2], words.Length > 3 ? words[3] : null))
         {
             Console.WriteLine("no method " + words[2] + " on " + words[1]);
         }
@@ -109,9 +109,12 @@ while (!Engine.quit && (line = Console.ReadLine()) != null)
     {
         Engine.Press(key);
     }
-    else if ((command == "enter" || command == "exit") && words.Length == 3 && Named(words[1]) is GameObject a && Named(words[2]) is GameObject b)
+    else if ((command == "enter" || command == "exit") && words.Length == 3)
     {
-        Engine.Touch(a, b, command == "enter");
+        if (Named(words[1]) is GameObject a && Named(words[2]) is GameObject b)
+        {
+            Engine.Touch(a, b, command == "enter");
+        }
     }
     else if (command == "wait" && words.Length == 2 && double.TryParse(words[1], out double seconds))
     {
@@ -120,7 +123,7 @@ while (!Engine.quit && (line = Console.ReadLine()) != null)
             Engine.Frame();
         }
     }
-    else if (!(command == "send" || command == "enter" || command == "exit") || words.Length < 3)
+    else
     {
         Console.WriteLine("unknown command: " + line);
     }
