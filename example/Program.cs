@@ -12,7 +12,10 @@ Engine.AddScene("MainMenu", () =>
     ADManager ad = new GameObject("ADManager").AddComponent<ADManager>();
     ad.isGuoNei = true;
     ad.startAdtime = 1;
-    Hidden("Image", Child("Canvas", ad.gameObject));
+    ad.hasMore = true;
+    GameObject canvas = Child("Canvas", ad.gameObject);
+    Hidden("Image", canvas);
+    ad.morebt = Hidden("MoreButton", canvas);
     Mainmenu menu = new GameObject("MainMenu").AddComponent<Mainmenu>();
     menu.quitpanel = Hidden("QuitPanel");
     menu.quitpanel.AddComponent<InertEnable>();

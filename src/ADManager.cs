@@ -20,7 +20,7 @@ public class ADManager : MonoBehaviour {
     public bool isJiFei;
     public bool hasMore;
 
-    GameObject morebt;
+    public GameObject morebt;
     GameObject logoimg;
 
     //控制banner内存刷新
@@ -77,8 +77,7 @@ public class ADManager : MonoBehaviour {
         showBanner();
         if (hasMore)
         {
-            // morebt is never assigned in this class, so it must be set elsewhere before hasMore
-            // can be true.
+            // morebt is set in the Inspector, with hasMore.
             morebt.SetActive(true);
         }
         else if (morebt)

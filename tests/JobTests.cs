@@ -50,6 +50,7 @@ public class JobTests : IDisposable
         string output = Run(2, "wait 2.9", Clock, "wait 58");
         Assert.Equal(1, Count(output, "===awake=="));
         Assert.Contains("==ggtype==2", output);
+        Assert.Contains("MoreButton shown", output);
         Assert.Matches("(?s)Image shown\n.*==more==\n.*Image hidden", output);
         Assert.Equal(2, Count(output, Activity + @"showBanner\(\)"));
     }
