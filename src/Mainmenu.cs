@@ -31,13 +31,14 @@ public class Mainmenu : MonoBehaviour {
         Application.Quit();
     }
     /// <summary>
-    /// Closes the prompt but leaves AudioListener.volume as it is, unlike the Escape close path.
+    /// Closes the prompt and restores the volume of the saved sound choice, as the Escape close does.
     /// </summary>
     public void onno()
     {
         quitpanel.SetActive(false);
         Time.timeScale = 1;
         gameoneadd.SetActive(true);
+        AudioListener.volume = PlayerPrefs.GetString("Sound") == "muted" ? 0 : 1;
     }
 
 
@@ -67,8 +68,7 @@ public class Mainmenu : MonoBehaviour {
             quitpanel.SetActive(true);
             gameoneadd.SetActive(false);
             Time.timeScale = 0;
-            // Overrides the saved mute setting while the prompt is open. Closing with Escape sets
-            // volume back to 1 even when the player had muted.
+            // Silences the game while the prompt is open. Closing it restores the saved sound choice.
             AudioListener.volume = 0;
         }
 
@@ -77,7 +77,7 @@ public class Mainmenu : MonoBehaviour {
             quitpanel.SetActive(false);
             gameoneadd.SetActive(true);
             Time.timeScale = 1;
-            AudioListener.volume = 1;
+            AudioListener.volume = PlayerPrefs.GetString("Sound") == "muted" ? 0 : 1;
 
         }
     }

@@ -139,7 +139,7 @@ public class JobTests : IDisposable
     {
         string output = Run(1, "key Escape", "key Escape", "key Escape", "send MainMenu onno", "send MainMenu onyes", "send MainMenu more");
         Assert.Matches("QuitPanel shown\n.*\nGameOneAdd hidden\ntime scale 0\nvolume 0\nQuitPanel hidden\nGameOneAdd shown\ntime scale 1\nvolume 1\n", output);
-        Assert.Matches("QuitPanel hidden\ntime scale 1\nGameOneAdd shown\nApplication.Quit\n$", output);
+        Assert.Matches("QuitPanel hidden\ntime scale 1\nGameOneAdd shown\nvolume 1\nApplication.Quit\n$", output);
     }
 
     [Fact]
