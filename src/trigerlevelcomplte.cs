@@ -11,9 +11,9 @@ public class trigerlevelcomplte : MonoBehaviour {
     }
     void OnTriggerStay(Collider col)
     {
-        // The timer grows for any collider that stays inside, not only the player, and it is never
-        // reset.
-        timerlvlcomp += Time.deltaTime;
+        // The timer grows only while the player stays inside, and it is never reset.
+        if (col.gameObject.tag == "Playertest")
+            timerlvlcomp += Time.deltaTime;
         if (timerlvlcomp >35)
             if (col.gameObject.tag == "Playertest")
             {

@@ -12,8 +12,12 @@ public class trigerlowalitude : MonoBehaviour {
     }
     void OnTriggerStay(Collider col)
     {
-        // Any staying collider adds to the timer, and exiting does not reset it. Time left in the
+        // Only the player's stay adds to the timer, and exiting does not reset it. Time left in the
         // zone therefore adds up over the whole level.
+        if (col.gameObject.tag != "Playertest")
+        {
+            return;
+        }
         timeralitude += Time.deltaTime;
 
         if (timeralitude > 5)

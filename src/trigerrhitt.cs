@@ -8,13 +8,16 @@ public class trigerrhitt : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Any collider, not just the player, shows the waypoint hint. Only the player's exit hides it.
+    /// The player's entry shows the waypoint hint, and the player's exit hides it.
     /// </summary>
     void OnTriggerEnter(Collider col)
     {
         
 
-        Gamemanagermain.Instance.hitwaypointstxt.SetActive(true);
+        if (col.gameObject.tag == "Playertest")
+        {
+            Gamemanagermain.Instance.hitwaypointstxt.SetActive(true);
+        }
         
     }
 

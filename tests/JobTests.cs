@@ -189,9 +189,9 @@ public class JobTests : IDisposable
     public void J8_OtherCollidersChangeNoTaggedHint()
     {
         string output = Run(1, ToFlight, "enter Enemy StartZone", "enter Enemy PopupZone", "enter Enemy SlowZone",
-            "enter Enemy WaypointZone", "exit Enemy WaypointZone", "enter Enemy CheckZone", "enter Enemy TestZone");
-        Assert.DoesNotMatch("ThrottleSpeedUpHint hidden|TiltBackHint hidden|SpeedSlowHint shown|WaypointHint hidden|RGBA\\(0, 1|Player enter", output);
-        Assert.Contains("WaypointHint shown", output);
+            "enter Enemy WaypointZone", "exit Enemy WaypointZone", "enter Enemy CheckZone", "enter Enemy TestZone",
+            "enter Enemy LowAltitudeZone", "wait 6");
+        Assert.DoesNotMatch("ThrottleSpeedUpHint hidden|TiltBackHint hidden|SpeedSlowHint shown|WaypointHint|RGBA\\(0, 1|Player enter|LowAltitudeWarning shown", output);
         Assert.Equal(1, Count(output, "Player plays airportnear"));
     }
 
