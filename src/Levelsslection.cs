@@ -17,7 +17,7 @@ public class Levelsslection : MonoBehaviour,ADCallback
     public GameObject videotip;
     [SerializeField]
     private GameObject[] LockedeBtn;
-    private int a;
+    private int levelToUnlock;
     public static Levelsslection Instance
     {
 
@@ -136,108 +136,109 @@ public class Levelsslection : MonoBehaviour,ADCallback
         }
     }
     /// <summary>
-    /// The level number is kept in a because the video callback receives the ad index 0 and not the
-    /// level.
+    /// The level number is kept in levelToUnlock because the video callback receives the ad index 0
+    /// and not the level.
     /// </summary>
     public void Unlock(int i) {
 
-        a = i;
+        levelToUnlock = i;
         ADManager._instance.showVideo(this, 0);
 
     }
     /// <summary>
-    /// Writes "Unlocked" plus a for a from 1 to 20. For example, a = 7 sets "Unlocked7" = 1 and so
-    /// hides LockedeBtn[5]. Any other value of a writes nothing.
+    /// Writes "Unlocked" plus levelToUnlock when it is from 1 to 20. For example, levelToUnlock = 7
+    /// sets "Unlocked7" = 1 and so hides LockedeBtn[5]. Any other value writes nothing.
     /// </summary>
     public void onVideoComplete(int i)
     {
-        print("==============" + a);
-        if (a == 1)
+        print("==============" + levelToUnlock);
+        if (levelToUnlock == 1)
         {
-            PlayerPrefs.SetInt("Unlocked"+ a, 1);
+            PlayerPrefs.SetInt("Unlocked"+ levelToUnlock, 1);
         }
-        if (a == 2)
+        if (levelToUnlock == 2)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 3)
+        if (levelToUnlock == 3)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 4)
+        if (levelToUnlock == 4)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 5)
+        if (levelToUnlock == 5)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 6)
+        if (levelToUnlock == 6)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 7)
+        if (levelToUnlock == 7)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 8)
+        if (levelToUnlock == 8)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 9)
+        if (levelToUnlock == 9)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 10)
+        if (levelToUnlock == 10)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 11)
+        if (levelToUnlock == 11)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 12)
+        if (levelToUnlock == 12)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 13)
+        if (levelToUnlock == 13)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 14)
+        if (levelToUnlock == 14)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 15)
+        if (levelToUnlock == 15)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 16)
+        if (levelToUnlock == 16)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 17)
+        if (levelToUnlock == 17)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 18)
+        if (levelToUnlock == 18)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 19)
+        if (levelToUnlock == 19)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
-        if (a == 20)
+        if (levelToUnlock == 20)
         {
-            PlayerPrefs.SetInt("Unlocked" + a, 1);
+            PlayerPrefs.SetInt("Unlocked" + levelToUnlock, 1);
         }
         // Refreshing here updates the lock overlays on the screen that is already showing.
         UnlockLevels();
         
     }
     /// <summary>
-    /// Passes no level, so onVideoComplete uses whatever a holds from the last Unlock call.
+    /// Passes no level, so onVideoComplete uses whatever levelToUnlock holds from the last Unlock
+    /// call.
     /// </summary>
     public void ClickToUnlock()
     {
