@@ -119,8 +119,7 @@ public class ADManager : MonoBehaviour {
     /// </summary>
     public void showInsert()
     {
-        int ha = PlayerPrefs.GetInt("pay_noad");
-        if (ha == 1)
+        if (PlayerPrefs.GetInt("pay_noad") == 1)
         {
             print("==haspaynoad==");
             return;
@@ -155,8 +154,7 @@ public class ADManager : MonoBehaviour {
             print("==ggtype=0=");
             return;
         }
-        int ha = PlayerPrefs.GetInt("pay_noad");
-        if (ha == 1)
+        if (PlayerPrefs.GetInt("pay_noad") == 1)
         {
             print("==haspaynoad==");
             return;
@@ -184,8 +182,7 @@ public class ADManager : MonoBehaviour {
             onVideoComplete();
             return;
         }
-        int ha = PlayerPrefs.GetInt("pay_noad");
-        if (ha == 1)
+        if (PlayerPrefs.GetInt("pay_noad") == 1)
         {
             print("==haspaynoad==");
             onVideoComplete();
@@ -239,8 +236,7 @@ public class ADManager : MonoBehaviour {
             onVideoComplete();
             return;
         }
-        int ha = PlayerPrefs.GetInt("pay_noad");
-        if (ha == 1)
+        if (PlayerPrefs.GetInt("pay_noad") == 1)
         {
             print("==haspaynoad==");
             onVideoComplete();
