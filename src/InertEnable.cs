@@ -9,12 +9,12 @@ public class InertEnable : MonoBehaviour
     /// <summary>
     /// The static counter keeps its value across scene loads for the whole app session.
     /// </summary>
-    static int intime = 0;
+    static int enableCount = 0;
     public bool isdelay;
  
     void OnEnable()
     {
-        intime++;
+        enableCount++;
         if (isdelay == true)
         {
 
@@ -31,8 +31,8 @@ public class InertEnable : MonoBehaviour
     void iv()
     {
 
-        print(gameObject.name + "==onenable" + intime);
-        if (intime > ADManager._instance.startAdtime)
+        print(gameObject.name + "==onenable" + enableCount);
+        if (enableCount > ADManager._instance.startAdtime)
         {
             ADManager._instance.showInsert();
         }
