@@ -7,7 +7,7 @@ public class oncollsionenterfail : MonoBehaviour {
 
     public AudioClip planeairportnear;
     public AudioSource planesource;
-    bool isadshow;
+    bool hasFailed;
     void Start () {
      
     }
@@ -19,12 +19,12 @@ public class oncollsionenterfail : MonoBehaviour {
         {
             // The flag allows only one fail call and one sound per object, even after later
             // contacts.
-            if (isadshow == false)
+            if (hasFailed == false)
             {
                 Gamemanagermain.Instance.onlevelfail();
                 planesource.clip = planeairportnear;
                 planesource.Play();
-                isadshow = true;
+                hasFailed = true;
             }
         }
     }
