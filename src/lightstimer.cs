@@ -20,7 +20,7 @@ public class lightstimer : MonoBehaviour {
     void Update () {
         timerlight += Time.deltaTime;
         // The loop variable is not used, so each frame repeats the same checks once per light.
-        foreach (Light Light in lights)
+        foreach (Light light in lights)
         {
             // Lights are bright while timerlight is above 1 second, then drop back to dim and
             // reset above 2 seconds. For example, 1.5 s is bright and 2.01 s is dim, then the
